@@ -21,9 +21,13 @@ namespace SlidebarDriverSimulation
             // of Application.Run.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // Run blocks until the form closes, keeping the hidden window alive for the whole
-            // process.
-            Application.Run(new SlidebarMain());
+            // Only one copy of the driver may run at a time.
+            if (RunningInstance() == null)
+            {
+                // Run blocks until the form closes, keeping the hidden window alive for the whole
+                // process.
+                Application.Run(new SlidebarMain());
+            }
         }
 
         #region Static methods.

@@ -24,6 +24,19 @@ namespace SlidebarDriverSimulation
             private NotifierClass notifierClass;
         #endregion
 
+        #region Constructor.
+            /// <summary>
+            /// Create the hidden window and join it to the slidebar hook and the notification COM object.
+            /// </summary>
+            public SlidebarMain()
+            {
+                InitializeComponent();
+                slideBar = new SlideBar(ParseWMIEventData);
+                notifierClass = new NotifierClass();
+                notifierClass.NotifyGeneralMessageEvent += notifierClass_NotifyGeneralMessageEvent;
+            }
+        #endregion
+
         #region Events and callbacks of the form.
             /// <summary>
             /// Notification COM object event.
