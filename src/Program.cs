@@ -47,8 +47,8 @@ namespace SlidebarDriverSimulation
             // found.
             foreach(Process process in instances)
             {
-                // If the node that is found is not the current process then the executable is running, return it.
-                if ((process.Id != current.Id) && (Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == current.MainModule.FileName))
+                // If the node that is found is not the current process and runs from the same file then the executable is running, return it.
+                if ((process.Id != current.Id) && (Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == process.MainModule.FileName))
                 {
                     // The first other match is returned; when several copies exist, which one
                     // comes back depends on the order the system lists them.
