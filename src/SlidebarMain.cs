@@ -56,18 +56,18 @@ namespace SlidebarDriverSimulation
                             case 0://ENABLE_SLIDEBAR_FEATURE
                                 // The first argument is always 1 in this handler; only the second
                                 // byte changes, 1 to turn the slider on and 0 to turn it off.
-                                slideBar.SetSlideBarStatus((byte)1, (byte)1);
+                                slideBar.SetSlideBarStatus(1, 1);
                                 break;
 
                             case 1://DISABLE_SLIDEBAR_FEATURE
-                                slideBar.SetSlideBarStatus((byte)1, (byte)0);
+                                slideBar.SetSlideBarStatus(1, 0);
                                 break;
 
                             // Reset is a disable followed by an enable, in that order; swapping
                             // the calls would leave the slider off.
                             case 2://RESET_SLIDEBAR_FEATURE
-                                slideBar.SetSlideBarStatus((byte)1, (byte)0);
-                                slideBar.SetSlideBarStatus((byte)1, (byte)1);
+                                slideBar.SetSlideBarStatus(1, 0);
+                                slideBar.SetSlideBarStatus(1, 1);
                                 break;
 
                             // Unknown feature values are ignored, so the slider state stays as it
@@ -127,12 +127,11 @@ namespace SlidebarDriverSimulation
 
                 // The padding widths assume small values, e.g. action 2, position 7, speed 5 print
                 // as "2   007   05"; larger values print in full rather than being cut.
-                String output = "Slide Bar (Event):   " + sbData.bAction.ToString("D1") + "   " + sbData.bPosition.ToString("D3") + "   " + sbData.bCurrentSpeed.ToString("D2");
-                Console.WriteLine(output);
+                Console.WriteLine("Slide Bar (Event):   " + sbData.bAction.ToString("D1") + "   " + sbData.bPosition.ToString("D3") + "   " + sbData.bCurrentSpeed.ToString("D2"));
 
                 // Every event is forwarded, including unrecognised actions, as the action code and
                 // the position only; the speed is not sent.
-                notifierClass.NotifyMessageMethod((int)sbData.bAction, (int)sbData.bPosition);
+                notifierClass.NotifyMessageMethod(sbData.bAction, sbData.bPosition);
             }
 
         #endregion
