@@ -39,7 +39,7 @@ namespace SlidebarDriverSimulation
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "SlidebarMain";
-            this.Shown += new System.EventHandler(this.Form1_Shown);
+            this.Shown += new System.EventHandler(this.SlidebarMain_Shown);
             this.ResumeLayout(false);
 
         }

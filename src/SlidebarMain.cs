@@ -87,7 +87,7 @@ namespace SlidebarDriverSimulation
             /// </summary>
             /// <param name="sender">N/A</param>
             /// <param name="e">N/A</param>
-            private void Form1_Shown(object sender, EventArgs e)
+            private void SlidebarMain_Shown(object sender, EventArgs e)
             {
                 // Setting Visible here, after the form is first shown, keeps the window hidden
                 // while it still exists to receive messages.
