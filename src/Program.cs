@@ -41,13 +41,13 @@ namespace SlidebarDriverSimulation
             // below.
             Process current = Process.GetCurrentProcess();
 
-            // Find node that has an executable with the same name as the current process and get the node that's not the current process.
+            // Find processes that have an executable with the same name as the current process and get the one that's not the current process.
             Process[] instances = Process.GetProcessesByName(current.ProcessName);
             // Only processes sharing the executable name are checked, so a renamed copy is not
             // found.
             foreach(Process process in instances)
             {
-                // If the node that is found is not the current process and runs from the same file then the executable is running, return it.
+                // If the process that is found is not the current process and runs from the same file then the executable is running, return it.
                 if ((process.Id != current.Id) && (Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == process.MainModule.FileName))
                 {
                     // The first other match is returned; when several copies exist, which one
