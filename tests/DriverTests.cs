@@ -9,7 +9,7 @@ using Xunit;
 namespace SlidebarDriverSimulation.Tests
 {
     /// <summary>
-    /// One test for each job of the driver.
+    /// Tests of the driver: its hidden window, its events and its notifier messages.
     /// </summary>
     public class DriverTests
     {
